@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public class MenuManager : MonoBehaviour
+{
+	public enum MenuState { MAIN_MENU,MAP_MENU,COUNTRY_MENU }
+	/// <summary>
+	/// Static, so it outlives the menu scene. Start opens the matching menu, or the main menu for
+	/// any other value.
+	/// </summary>
+	public static MenuState state = MenuState.MAIN_MENU;
+	
+	void Start ()
+	{		
+		if(state == MenuState.MAP_MENU)
+		{
+			Instantiate(Resources.Load("Menus/MapSelectionMenu"));
+			GameObject go = GameObject.FindGameObjectWithTag("UI");
+		    if(go != null)
+		    {
+		    }
+		}
+		else if(state == MenuState.COUNTRY_MENU)
+		{
+			Instantiate(Resources.Load("Menus/CountrySelectionMenu"));
+			GameObject go = GameObject.FindGameObjectWithTag("UI");
+		    if(go != null)
+		    {
+		    }
+		}
+		else
+		{
+			Instantiate(Resources.Load("Menus/MainMenu"));
+		}
+	}
+}
