@@ -211,7 +211,15 @@ public class AdManager : MonoBehaviour {
 		}
 		return ;
 	}
+	/// <summary>
+	/// Opens the more-games popup. ChangeState calls this for slots 1 to 3, so like a full-screen
+	/// ad it clears shouldAdDisplay and the later slots do nothing.
+	/// </summary>
 	public void MoreGames(){
+		if(!AdConstants.shouldAdDisplay)
+			return ;
+		Instantiate(Resources.Load("SubMenus/MoreGamesMenu"));
+		AdConstants.shouldAdDisplay=false;
 	}
 	public void testAds(string ad){
 		switch (ad){

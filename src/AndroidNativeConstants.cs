@@ -36,6 +36,16 @@ public class AndroidNativeConstants : MonoBehaviour {
 	public static string ratepopubUrl = "https://play.google.com/store/apps/details?id=com.welvitro.football.journey.world.cup";
 	public static string ratepopubMoreGamesUrl = "https://play.google.com/store/apps/dev?id=0000000000000000000";
 
+	// The featured game that the main menu and the more-games popup open, and its sprite in the
+	// popup (0 to 6, see MoreGamesMenuListener).
+	public static string moreGamesFeatureLink = "https://play.google.com/store/apps/details?id=com.bulky.sport.play.real.euro.cup";
+	public static string moreGamesFeatureSprite = "2";
+	public static string moreGamesLink1 = ratepopubMoreGamesUrl;
+	public static string moreGamesLink2 = ratepopubMoreGamesUrl;
+	public static string moreGamesLink3 = ratepopubMoreGamesUrl;
+	public static string moreGamesLink4 = ratepopubMoreGamesUrl;
+	public static string moreGamesLink5 = ratepopubMoreGamesUrl;
+
 	public static string shareFacebook = "";
 	public static string shareTwitter = "";
 	public static string shareGooglePlus = "";

@@ -41,6 +41,8 @@ public class CountrySelectionButtonListener : MonoBehaviour {
 	void AlertDialogConfirmButtonClicked ()
 	{
 		Debug.Log("Initiate Purchase");
+		GameBillingManager.itemPurchaseSuccessfullEvent += InappPurchaseSuccessfull;
+		GameBillingManager.purchase("com.welvitro.real.football.worldcup.unlockalllevels");
 	}
 
 	public void InappPurchaseSuccessfull (string itemKey)
@@ -54,5 +56,6 @@ public class CountrySelectionButtonListener : MonoBehaviour {
 		// Unhooking here keeps the static events from calling into a destroyed listener.
 		AlertDialogManager.AlertDialogConfirmButtonClicked -= AlertDialogConfirmButtonClicked;
 		IOS_StoreKitManagerScript.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
+		GameBillingManager.itemPurchaseSuccessfullEvent -= InappPurchaseSuccessfull;
 	}
 }

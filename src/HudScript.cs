@@ -1,5 +1,4 @@
 using UnityEngine;
-using PlayerCustomMode;
 
 /// <summary>
 /// The same script sits on several objects. What it does is picked by the object's name.
@@ -28,8 +27,9 @@ public class HudScript : MonoBehaviour {
     void Update()
     {
         // GetKey stays true on every frame the key is held. The timeScale check in PauseMenuCalled
-        // keeps this from opening more menus once time is stopped.
-        if (Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
+        // keeps this from opening more menus once time is stopped. Only the pause button's copy of
+        // this script answers, so one key press opens one menu.
+        if (gameObject.name.Equals("PauseButton") && Application.platform == RuntimePlatform.Android && Input.GetKey(KeyCode.Escape))
         {
             PauseMenuCalled();
         }

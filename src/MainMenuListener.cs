@@ -11,11 +11,11 @@ public class MainMenuListener : MonoBehaviour {
 	    {
 			// The first main-menu visit in a session sends the become-active ad state; later
 			// visits send the main-menu state.
-			if (Constants.isfirstTime == true) {
-				Constants.isfirstTime = false;
+			if (AdConstants.isfirstTime == true) {
+				AdConstants.isfirstTime = false;
 				AdConstants.currentState = AdConstants.States.OnBecomeActive;
 				GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
-				if(Constants.getEmail == 1)
+				if(AndroidNativeConstants.getEmail == 1)
 				{
 				}
 			} else {
@@ -39,7 +39,7 @@ public class MainMenuListener : MonoBehaviour {
 	public void RateUsButtonClicked ()
 	{
 		// Recorded before the store page opens.
-		ControllerScript.userHasRatedApp();
+		AndroidNativeConstants.userHasRatedApp();
 		UnityEngine.Application.OpenURL(AndroidNativeConstants.ratepopubUrl);
 	}
 

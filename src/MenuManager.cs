@@ -11,6 +11,8 @@ public class MenuManager : MonoBehaviour
 	
 	void Start ()
 	{		
+		// Back at the main menu the tournament is over; only the Tournament button sets it again.
+		ControllerScript.isTorunament = false;
 		if(state == MenuState.MAP_MENU)
 		{
 			Instantiate(Resources.Load("Menus/MapSelectionMenu"));

@@ -24,68 +24,68 @@ public class MoreGamesMenuListener : MonoBehaviour
 	public void FeatureGameClicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_FEATURE_LINK");
-		Application.OpenURL(Constants.moreGamesFeatureLink);
+		Application.OpenURL(AndroidNativeConstants.moreGamesFeatureLink);
 	}
 
 	public void GameLink1Clicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_LINK_1");
-		Application.OpenURL(Constants.moreGamesLink1);
+		Application.OpenURL(AndroidNativeConstants.moreGamesLink1);
 	}
 
 	public void GameLink2Clicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_LINK_2");
-		Application.OpenURL(Constants.moreGamesLink2);
+		Application.OpenURL(AndroidNativeConstants.moreGamesLink2);
 	}
 
 	public void GameLink3Clicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_LINK_3");
-		Application.OpenURL(Constants.moreGamesLink3);
+		Application.OpenURL(AndroidNativeConstants.moreGamesLink3);
 	}
 
 	public void GameLink4Clicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_LINK_4");
-		Application.OpenURL(Constants.moreGamesLink4);
+		Application.OpenURL(AndroidNativeConstants.moreGamesLink4);
 	}
 
 	public void GameLink5Clicked()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_LINK_5");
-		Application.OpenURL(Constants.moreGamesLink5);
+		Application.OpenURL(AndroidNativeConstants.moreGamesLink5);
 	}
 
 	public void ShareFacebook()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_FACEBOOK");
-		Application.OpenURL(Constants.shareFacebook);
+		Application.OpenURL(AndroidNativeConstants.shareFacebook);
 	}
 
 	public void ShareTwitter()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_TWTIITER");
-		Application.OpenURL(Constants.shareTwitter);
+		Application.OpenURL(AndroidNativeConstants.shareTwitter);
 	}
 
 	public void ShareGooglePlus()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_GOOGLEPLUS");
-		Application.OpenURL(Constants.shareGooglePlus);
+		Application.OpenURL(AndroidNativeConstants.shareGooglePlus);
 	}
 
 	public void ShareWebsite()
 	{
 		GoogleAnalytics.instance.LogScreen("MORE_GAMES_WEBSITE");
-		Application.OpenURL(Constants.shareWebsite);
+		Application.OpenURL(AndroidNativeConstants.shareWebsite);
 	}
 
 	private void MoreGamesFeatureSprite()
 	{
 		// Parsed from a string, so a non-integer value throws FormatException. Values outside 0–6
 		// leave the sprite as authored.
-		switch (int.Parse(Constants.moreGamesFeatureSprite))
+		switch (int.Parse(AndroidNativeConstants.moreGamesFeatureSprite))
 		{
 			// 0 and 6 blank the image but leave the button's normalSprite untouched.
 			case 0:

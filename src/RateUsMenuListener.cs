@@ -11,10 +11,10 @@ public class RateUsMenuListener : MonoBehaviour
 	{
 		if (base.gameObject.name.Equals("RateNowButton"))
 		{
-			Application.OpenURL(Constants.ratepopubUrl);
+			Application.OpenURL(AndroidNativeConstants.ratepopubUrl);
 			// Destroy takes effect at the end of the frame, so the rating is still recorded below.
 			UnityEngine.Object.Destroy(base.transform.root.gameObject);
-			ControllerScript.userHasRatedApp();
+			AndroidNativeConstants.userHasRatedApp();
 		}
 		if (base.gameObject.name.Equals("RateLaterButton"))
 		{

@@ -68,12 +68,12 @@ public class SettingsMenuListener : MonoBehaviour
 		else if(name.Equals("FacebookButton"))
 		{
 			GoogleAnalytics.instance.LogScreen("FACEBOOK_BUTTON_CLICKED");
-			Application.OpenURL(Constants.shareFacebook);
+			Application.OpenURL(AndroidNativeConstants.shareFacebook);
 		}
 		else if(name.Equals("RateUsButton"))
 		{
 			GoogleAnalytics.instance.LogScreen("RATE_US_CLICKED");
-			Application.OpenURL(Constants.ratepopubUrl);
+			Application.OpenURL(AndroidNativeConstants.ratepopubUrl);
 		}
 		else if(name.Equals("MusicButton"))
 		{

@@ -102,7 +102,7 @@ public class SummaryMenuManager : MonoBehaviour
 			if (ControllerScript.totalNumberOfMatchesPlayed () % 2 == 0) {
 				// Rating is never offered again once the user has rated, and in that case no
 				// ad-removal dialog appears on even counts either.
-				if (!ControllerScript.hasUserRatedApp ()) {
+				if (!AndroidNativeConstants.hasUserRatedApp ()) {
 					//Show rate us dialog.
 					Instantiate (Resources.Load ("SubMenus/RateUsDialog"));
 				}

@@ -1,0 +1,125 @@
+// Stand-in for Unity's Resources and prefab assets: Resources/<path>.xml holds a prefab
+// (a GameObject element, see README.md) or, for any other root element, a TextAsset.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
+
+namespace UnityEngine
+{
+	public static class Resources
+	{
+		public static Object Load(string path)
+		{
+			string file = Path.Combine(AppContext.BaseDirectory, "Resources", path + ".xml");
+			if (!File.Exists(file)) return null;
+			XElement root = XDocument.Load(file).Root;
+			if (root.Name.LocalName != "GameObject") return new TextAsset(File.ReadAllText(file)) { name = Path.GetFileName(path) };
+			return new Prefab { xml = root, name = root.Attribute("name").Value };
+		}
+	}
+
+	internal sealed class Prefab : Object
+	{
+		internal XElement xml;
+		private static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
+
+		internal GameObject Instantiate()
+		{
+			List<Tuple<Component, XAttribute>> fields = new List<Tuple<Component, XAttribute>>();
+			EngineLoop.building++;
+			GameObject root;
+			try
+			{
+				root = Build(xml, null, fields);
+				root.name = name + "(Clone)";
+				foreach (var field in fields) Inspector.Set(field.Item1, field.Item2.Name.LocalName, field.Item2.Value, root);
+			}
+			finally { EngineLoop.building--; }
+			EngineLoop.AwakeTree(root);
+			return root;
+		}
+
+		private static GameObject Build(XElement e, Transform parent, List<Tuple<Component, XAttribute>> fields)
+		{
+			GameObject go = new GameObject(e.Attribute("name").Value);
+			go.transform.parent = parent;
+			if (e.Attribute("tag") != null) go.tag = e.Attribute("tag").Value;
+			if (e.Attribute("active") != null) go.SetActive(bool.Parse(e.Attribute("active").Value));
+			foreach (XElement child in e.Elements())
+			{
+				if (child.Name.LocalName == "GameObject") { Build(child, go.transform, fields); continue; }
+				Component c = go.AddComponent(FindType(child.Name.LocalName));
+				foreach (XAttribute a in child.Attributes()) fields.Add(Tuple.Create(c, a));
+			}
+			return go;
+		}
+
+		internal static Type FindType(string name)
+		{
+			if (!types.ContainsKey(name))
+				types[name] = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
+					.First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
+			return types[name];
+		}
+	}
+
+	/// <summary>Sets a component's public field or property from text, as the engine's inspector does.</summary>
+	public static class Inspector
+	{
+		/// <summary>"Component.member" of the object, as the host's set command names it.</summary>
+		public static void Set(GameObject go, string componentMember, string value)
+		{
+			string[] parts = componentMember.Split('.');
+			Component c = go.GetComponent(Prefab.FindType(parts[0]));
+			if (c == null) Console.WriteLine("no " + parts[0] + " on " + go.name);
+			else Set(c, parts[1], value, go.transform.root.gameObject);
+		}
+
+		public static void Set(Component c, string member, string value, GameObject root)
+		{
+			if (member == "onClick" || member == "onPress" || member == "onRelease")
+			{
+				string[] parts = value.Split('.');
+				MonoBehaviour target = (MonoBehaviour)Find(root, Prefab.FindType(parts[0]));
+				((List<EventDelegate>)c.GetType().GetField(member).GetValue(c)).Add(new EventDelegate(target, parts[1]));
+				return;
+			}
+			FieldInfo f = c.GetType().GetField(member);
+			PropertyInfo p = f == null ? c.GetType().GetProperty(member) : null;
+			Type type = f != null ? f.FieldType : p.PropertyType;
+			object v = Convert(type, value, root);
+			if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+		}
+
+		private static object Convert(Type type, string value, GameObject root)
+		{
+			if (type == typeof(string)) return value;
+			if (type == typeof(int)) return int.Parse(value, CultureInfo.InvariantCulture);
+			if (type == typeof(float)) return float.Parse(value, CultureInfo.InvariantCulture);
+			if (type == typeof(bool)) return bool.Parse(value);
+			if (type.IsEnum) return Enum.Parse(type, value);
+			if (type == typeof(GameObject)) return Path(root, value);
+			if (typeof(Component).IsAssignableFrom(type)) return Path(root, value).GetComponent(type);
+			Object blank = (Object)Activator.CreateInstance(type);
+			blank.name = value;
+			return blank;
+		}
+
+		/// <summary>A path of names below the root, such as Countries/0/Button.</summary>
+		private static GameObject Path(GameObject root, string path)
+		{
+			Transform t = root.transform;
+			foreach (string part in path.Split('/')) t = t.children.First(x => x.gameObject.name == part);
+			return t.gameObject;
+		}
+
+		private static Component Find(GameObject go, Type type)
+		{
+			return go.GetComponent(type) ?? go.transform.children.Select(t => Find(t.gameObject, type)).FirstOrDefault(x => (object)x != null);
+		}
+	}
+}
