@@ -108,7 +108,7 @@ public static class Scenes
 
 	private static UISprite Sprite(GameObject go, string spriteName)
 	{
-		go.AddComponent<UIButton>().normalSprite = spriteName;
+		(go.GetComponent<UIButton>() ?? go.AddComponent<UIButton>()).normalSprite = spriteName;
 		UISprite sprite = go.AddComponent<UISprite>();
 		sprite.spriteName = spriteName;
 		return sprite;
