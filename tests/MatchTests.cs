@@ -153,7 +153,7 @@ public class MatchTests : GameTest
 		Do("wait 5");
 		Assert.Equal(45, InGameState_Script.gameTime);
 		Do("click ContinueButton", "wait 30");
-		Assert.Equal(67.5f, InGameState_Script.gameTime, 0);
+		Assert.InRange(InGameState_Script.gameTime, 67, 68);
 		Match.score_visiting = 1;
 		Assert.Contains("plays whistle once", Do("wait 31"));
 		Assert.Equal("SUMMARY", Label("SummaryMenu(Clone)/Title"));
