@@ -33,9 +33,9 @@ public static class Host
 		{
 			Run(words, rest);
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
+		catch (Exception e)
 		{
-			Console.WriteLine("cannot read: " + line);
+			Console.WriteLine("cannot do: " + line + " (" + e.Message + ")");
 		}
 		EngineLoop.Frame();
 	}

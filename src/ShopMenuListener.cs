@@ -75,7 +75,8 @@ public class ShopMenuListener : MonoBehaviour
 		}
 	}
 
-	void Destroy() {
+	void OnDestroy() {
 		IOS_StoreKitManagerScript.itemRestoreSuccessfullEvent -= restoreSuccessfull;
+		GameBillingManager.itemRestoreSuccessfullEvent -= restoreSuccessfull;
 	}
 }

@@ -21,14 +21,31 @@ public class BootTests : GameTest
 	}
 
 	[Fact]
-	public void RemoteSettingsFileIsUsed()
+	public void RemoteSettingsFromAFileOrALocalServerAreUsed()
 	{
+		string settings = File.ReadAllText("Resources/AdsPriority.xml").Replace("<string>2</string>", "<string>3</string>");
 		string file = Path.GetTempFileName();
-		File.WriteAllText(file, File.ReadAllText("Resources/AdsPriority.xml").Replace("<string>2</string>", "<string>3</string>"));
+		File.WriteAllText(file, settings);
 		Boot("ENG", file);
 		Do("wait 2");
 		Assert.Equal("3", AdConstants.fOnMainMenuInterstital);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("UI"));
+
+		var server = new System.Net.HttpListener();
+		int port = new System.Random().Next(20000, 40000);
+		server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+		server.Start();
+		server.GetContextAsync().ContinueWith(t =>
+		{
+			byte[] body = System.Text.Encoding.UTF8.GetBytes(settings.Replace("<string>3</string>", "<string>4</string>"));
+			t.Result.Response.OutputStream.Write(body, 0, body.Length);
+			t.Result.Response.Close();
+		});
+		EngineLoop.Reset();
+		Boot("ENG", "http://127.0.0.1:" + port + "/AdsPriority.xml");
+		Do("wait 2");
+		Assert.Equal("4", AdConstants.fOnMainMenuInterstital);
+		server.Stop();
 	}
 
 	[Fact]

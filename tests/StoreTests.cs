@@ -70,7 +70,8 @@ public class StoreTests : GameTest
 		Assert.True(Shown("MEX"));
 
 		Levels.resetLevelData();
-		Do("click BackButton", "click BackButton", "click ShopButton", "click RestorePurchasesButton");
+		Do("click BackButton", "click BackButton", "click ShopButton", "click RestorePurchasesButton", "click Shop/BackButton", "click ShopButton");
 		Assert.Equal(12, Levels.highestUnlockedCountryForMap(5));
+		Assert.Single(System.Text.RegularExpressions.Regex.Matches(Do("click RestorePurchasesButton"), "restoreSuccessfull ->"));
 	}
 }
