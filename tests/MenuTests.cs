@@ -38,7 +38,7 @@ public class MenuTests : GameTest
 		Assert.Equal("2_locked", Button("Map2"));
 		Assert.NotNull(Get<iTween>("Map1"));
 		Assert.Null(Get<iTween>("Map0"));
-		Assert.Contains("[billing] purchase com.welvitro.real.football.worldcup.unlockalllevels: not paid", Do("click Map3", "click OkButton"));
+		Assert.Contains("[billing] purchase " + AndroidNativeConstants.INAPPKEY_UNLOCK_ALL + ": not paid", Do("click Map3", "click OkButton"));
 		Assert.Equal(1, Levels.highestUnlockedMap());
 		Assert.Equal("3_locked", Button("Map3"));
 		Do("click Map1");
@@ -65,7 +65,7 @@ public class MenuTests : GameTest
 		Assert.StartsWith("You cannot play match with your own team", Label("Description"));
 		Assert.False(Shown("AlertDialog(Clone)/Body/CloseButton"));
 		Do("click OkButton");
-		Assert.Contains("unlockalllevels: not paid", Do("click 3/LOCKED", "click OkButton"));
+		Assert.Contains(AndroidNativeConstants.INAPPKEY_UNLOCK_ALL + ": not paid", Do("click 3/LOCKED", "click OkButton"));
 		Assert.Equal(2, Levels.highestUnlockedCountryForMap(1));
 
 		Do("click COL");

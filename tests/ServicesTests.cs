@@ -72,7 +72,7 @@ public class ServicesTests : GameTest
 		Do("wait 1.1");
 		Assert.Equal(1, Find("FeaturedGameButton").transform.localScale.x);
 		Assert.Null(Get<iTween>("FeaturedGameButton"));
-		Assert.Contains("[url] https://play.google.com/store/apps/details?id=com.bulky.sport.play.real.euro.cup", Do("click FeaturedGameButton"));
+		Assert.Contains("[url] " + AndroidNativeConstants.moreGamesFeatureLink, Do("click FeaturedGameButton"));
 	}
 
 	[Fact]

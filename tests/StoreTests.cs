@@ -35,7 +35,7 @@ public class StoreTests : GameTest
 		Boot();
 		Do("click ShopButton", "click PerfectSnatchButton", "wait 1");
 		Assert.Equal(0, Time.timeScale);
-		Assert.Contains("[billing] purchase com.welvitro.real.football.worldcup.perfectsnatch: not paid", Do("click BuyButton"));
+		Assert.Contains("[billing] purchase " + AndroidNativeConstants.INAPPKEY_PERFECT_SNATCH + ": not paid", Do("click BuyButton"));
 		Assert.False(StoreItemsManagerScript.isPerfectSnatchUnlocked());
 		Assert.True(Shown("PerfectSnatchDialog(Clone)"));
 		Do("click CloseButton");
