@@ -53,8 +53,6 @@ namespace UnityEngine
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -112,11 +110,9 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return go.GetComponent(type); }
-		public void SendMessage(string methodName, object value = null) { go.SendMessage(methodName, value); }
 	}
 
 	public class Behaviour : Component
