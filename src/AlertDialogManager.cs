@@ -4,7 +4,7 @@ public class AlertDialogManager : MonoBehaviour
 {
 	public delegate void OnClickEvent();
 	/// <summary>
-	/// Static, so one handler list is shared by every dialog. Close clears it; OK invokes it.
+	/// Static, so one handler list is shared by every dialog. Close clears it; OK invokes it once and clears it.
 	/// </summary>
 	public static event OnClickEvent AlertDialogConfirmButtonClicked;
 	public static string descriptionText;
@@ -38,9 +38,12 @@ public class AlertDialogManager : MonoBehaviour
 	public void okButtonClicked ()
 	{
 		Debug.Log("ok button taped on alertbox");
-		if(AlertDialogConfirmButtonClicked != null)
+		// Cleared before running, so a handler that opens a new alert keeps its own.
+		OnClickEvent handlers = AlertDialogConfirmButtonClicked;
+		AlertDialogConfirmButtonClicked = null;
+		if(handlers != null)
 		{
-			AlertDialogConfirmButtonClicked();
+			handlers();
 		}
 		Destroy(transform.root.gameObject);
 	}

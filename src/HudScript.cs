@@ -9,11 +9,11 @@ public class HudScript : MonoBehaviour {
 	void Start () {
         if (gameObject.name == "Team1Name")
         {
-            gameObject.GetComponent<UILabel>().text = LevelSelectionManager.instance.selectedOwnCountry;
+            gameObject.GetComponent<UILabel>().text = ControllerScript.team1;
         }
         else if (gameObject.name == "Team2Name")
         {
-            gameObject.GetComponent<UILabel>().text = LevelSelectionManager.instance.selectedOponentCountry;
+            gameObject.GetComponent<UILabel>().text = ControllerScript.team2;
 
         }
 	}

@@ -14,8 +14,23 @@ public class InGameState_Script : MonoBehaviour
 	/// </summary>
 	public static float gameTime;
 
+	/// <summary>
+	/// Kept, since a paused match hides it and FindGameObjectWithTag finds active objects only.
+	/// </summary>
+	public GameObject radar;
+
 	private bool isHalfRunning;
 	private bool isSecondHalf;
+
+	void Awake ()
+	{
+		// The HUD, the pause menu and the match-end menus read these; set before any Start.
+		if(!ControllerScript.isTorunament)
+		{
+			ControllerScript.team1 = LevelSelectionManager.instance.selectedOwnCountry;
+			ControllerScript.team2 = LevelSelectionManager.instance.selectedOponentCountry;
+		}
+	}
 
 	void Start ()
 	{
@@ -23,13 +38,7 @@ public class InGameState_Script : MonoBehaviour
 		Time.timeScale = 1;
 		gameTime = 0;
 		isHalfRunning = true;
-		// The match-end menus compare winningTeam with these.
-		if(!ControllerScript.isTorunament)
-		{
-			ControllerScript.team1 = LevelSelectionManager.instance.selectedOwnCountry;
-			ControllerScript.team2 = LevelSelectionManager.instance.selectedOponentCountry;
-		}
-		GameObject radar = GameObject.FindGameObjectWithTag("Radar");
+		radar = GameObject.FindGameObjectWithTag("Radar");
 		if(radar != null)
 		{
 			radar.SetActive(ControllerScript.isRadarOn());

@@ -80,7 +80,7 @@ public class MatchSummaryMenuListener : MonoBehaviour
 			base.gameObject.GetComponent<UISprite>().spriteName = "quitTournament";
 		}
 		// Freezes the game while the summary is shown. Scene loads below do not reset timeScale
-		// here.
+		// here; the match and the main menu's MenuManager do.
 		if (base.gameObject.name == "LostLogo")
 		{
 			Time.timeScale = 0f;

@@ -72,6 +72,12 @@ public class MatchTitleMenuListener : MonoBehaviour
 	private void teamSelectSuccessfullEvent(string teamName) {
 		team1Flag.spriteName = teamName;
 		team1Name.text = teamName;
+		// The opponent was drawn before the own team was chosen.
+		while(teamName.Equals(LevelSelectionManager.instance.selectedOponentCountry)) {
+			selectRandomnTeamForQuickMatch();
+			team2Name.text = LevelSelectionManager.instance.selectedOponentCountry;
+			team2Flag.spriteName = LevelSelectionManager.instance.selectedOponentCountry;
+		}
 	}
 
 	void OnDestroy() {

@@ -46,10 +46,10 @@ public class PauseMenuListener : MonoBehaviour
 
 	public void resumeButtonClicked()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("Radar");
+		GameObject gameObject = Camera.main.GetComponent<InGameState_Script>().radar;
 		if (gameObject != null)
 		{
-			gameObject.SetActive(true);
+			gameObject.SetActive(ControllerScript.isRadarOn());
 		}
 		Time.timeScale = 1f;
 		// Destroys the whole pause prefab, not only the button.
@@ -68,10 +68,10 @@ public class PauseMenuListener : MonoBehaviour
 		// the clock is stopped.
 		Time.timeScale = 0f;
 		this.timeLabel.text = GameObject.FindGameObjectWithTag("HUD_TimerLabel").GetComponent<UILabel>().text;
-		this.team1Label.text = LevelSelectionManager.instance.selectedOwnCountry;
-		this.team2Label.text = LevelSelectionManager.instance.selectedOponentCountry;
-		this.team1Sprite.spriteName = LevelSelectionManager.instance.selectedOwnCountry;
-		this.team2Sprite.spriteName = LevelSelectionManager.instance.selectedOponentCountry;
+		this.team1Label.text = ControllerScript.team1;
+		this.team2Label.text = ControllerScript.team2;
+		this.team1Sprite.spriteName = ControllerScript.team1;
+		this.team2Sprite.spriteName = ControllerScript.team2;
 		this.goalsLabel.text = string.Concat(new object[] { Camera.main.GetComponent<InGameState_Script>().score_local, " - ", Camera.main.GetComponent<InGameState_Script>().score_visiting });
 	}
 }

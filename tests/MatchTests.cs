@@ -225,6 +225,8 @@ public class MatchTests : GameTest
 		Do("click RestartButton", "wait 0.1");
 		Assert.Equal("3_star", Sprite("0/Status/Info/Stars"));
 		Assert.Equal("MEX", Label("1/Status/Info/Name"));
+		Do("click BackButton", "click BackButton", "click Tournament", "click BackButton", "wait 0.1");
+		Assert.True(Shown("MainMenu(Clone)"));
 	}
 
 	[Fact]
@@ -303,6 +305,7 @@ public class MatchTests : GameTest
 		Assert.Contains("[play games] silent sign-in", scores);
 		Do("click MoreGamesButton", "click CloseButton", "click ResumeButton");
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shown("Radar"));
 		Assert.Contains("[scene] GamePlayScene", Do("click PauseButton", "click RestartButton"));
 		Assert.Contains("[scene] MainMenuScene", Do("wait 0.1", "click PauseButton", "click QuitButton"));
 	}

@@ -124,9 +124,13 @@ public class MenuTests : GameTest
 	public void QuickMatchWithoutAnOwnTeamAsksForOne()
 	{
 		Boot("");
-		Do("click QuickPlayButton", "click Continent1", "click BRA");
-		Assert.Equal("BRA", Label("Team1Name"));
-		Assert.Equal("BRA", Levels.selectedOwnTeam());
+		Do("click QuickPlayButton");
+		string drawn = Label("Team2Name");
+		Do("click Continent5", "click " + drawn);
+		Assert.Equal(drawn, Label("Team1Name"));
+		Assert.Equal(drawn, Levels.selectedOwnTeam());
+		Assert.NotEqual(drawn, Label("Team2Name"));
+		Assert.Equal(Label("Team2Name"), Sprite("Team2Flag"));
 	}
 
 	[Fact]

@@ -17,6 +17,9 @@ public class ServicesTests : GameTest
 		Do("click OkButton");
 		Assert.Equal(1, calls);
 		Assert.False(Shown("AlertDialog(Clone)"));
+		Object.Instantiate(Resources.Load("SubMenus/AlertDialog"));
+		Do("click OkButton");
+		Assert.Equal(1, calls);
 	}
 
 	[Fact]

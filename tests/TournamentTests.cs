@@ -32,7 +32,10 @@ public class TournamentTests : GameTest
 	{
 		Boot();
 		StartTournamentMatch();
-		Do("wait 61");
+		Assert.Equal("HON", Label("HUD/Team2Name"));
+		Do("click PauseButton");
+		Assert.Equal("HON", Label("PauseMenu(Clone)/Team2Name"));
+		Do("click ResumeButton", "wait 61");
 		Assert.True(Shown("HalfTimeMenu(Clone)"));
 		Assert.Equal(0, Time.timeScale);
 		Do("click StartButton", "wait 10");
@@ -84,6 +87,7 @@ public class TournamentTests : GameTest
 		Assert.Equal(0, TorunametManagerScript.instance.tournamentProgressStatus);
 		Do("click MainMenuButton", "wait 0.1");
 		Assert.False(ControllerScript.isTorunament);
+		Assert.Equal(1, Time.timeScale);
 
 		Do("click QuickPlayButton", "click StartButton", "wait 0.1");
 		PlayToFullTime(0, 0);
