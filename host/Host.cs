@@ -62,8 +62,18 @@ public static class Host
 				for (int i = 1; i < Math.Round(Number(rest) * 30); i++) EngineLoop.Frame();
 				break;
 			case "set":
+				string[] member = words[words.Length - 2].Split('.');
+				if (words.Length == 3) { Inspector.SetStatic(TypeNamed(member[0]), member[1], words[2]); break; }
 				GameObject target = Find(string.Join(" ", words.Skip(1).Take(words.Length - 3)));
 				if (target != null) Inspector.Set(target, words[words.Length - 2], words[words.Length - 1]);
+				break;
+			case "get":
+				member = words[words.Length - 1].Split('.');
+				if (words.Length == 2) { Console.WriteLine(rest + " = " + Text(Inspector.Get(TypeNamed(member[0]), null, member[1]))); break; }
+				GameObject of = Find(string.Join(" ", words.Skip(1).Take(words.Length - 2)));
+				Component c = of == null ? null : of.GetComponent(TypeNamed(member[0]));
+				if (of != null && c == null) Console.WriteLine("no " + member[0] + " on " + of.name);
+				if (c != null) Console.WriteLine(rest + " = " + Text(Inspector.Get(c.GetType(), c, member[1])));
 				break;
 			case "show":
 				foreach (GameObject root in EngineLoop.Roots()) Show(root.transform, "");
@@ -71,6 +81,20 @@ public static class Host
 			case "quit": Application.Quit(); break;
 			default: Console.WriteLine("unknown command: " + words[0]); break;
 		}
+	}
+
+	/// <summary>A class of the game, the engine or a plug-in, by its name.</summary>
+	private static Type TypeNamed(string name)
+	{
+		return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes()).First(t => t.Name == name);
+	}
+
+	/// <summary>A value as the inspector shows it: an object by its name, None for no object.</summary>
+	private static string Text(object value)
+	{
+		if (value == null || (value is UnityEngine.Object && (UnityEngine.Object)value == null)) return "None";
+		if (value is UnityEngine.Object) return ((UnityEngine.Object)value).name;
+		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	private static float Number(string text)
@@ -114,6 +138,8 @@ public static class Host
 	{
 		if (!t.gameObject.activeSelf) return;
 		string line = indent + t.gameObject.name;
+		line += Differing(" position=", t.position, Vector3.zero) + Differing(" rotation=", t.eulerAngles, Vector3.zero)
+			+ Differing(" scale=", t.localScale, Vector3.one);
 		UILabel label = t.GetComponent<UILabel>();
 		if (label) line += " \"" + label.text + "\"";
 		UISprite sprite = t.GetComponent<UISprite>();
@@ -126,5 +152,10 @@ public static class Host
 		if (texture) line += " inset=" + texture.pixelInset;
 		Console.WriteLine(line);
 		for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), indent + "  ");
+	}
+
+	private static string Differing(string name, Vector3 value, Vector3 plain)
+	{
+		return value.ToString() == plain.ToString() ? "" : name + value;
 	}
 }

@@ -17,7 +17,10 @@ public class UISprite : MonoBehaviour
 
 public class UISlider : MonoBehaviour
 {
-	public float value;
+	private float mValue;
+
+	/// <summary>Kept within 0 to 1, as NGUI does.</summary>
+	public float value { get { return mValue; } set { mValue = Mathf.Clamp(value, 0, 1); } }
 }
 
 public class UIButton : MonoBehaviour

@@ -55,7 +55,7 @@ namespace UnityEngine
 			{
 				float m12 = 2 * (y * z - w * x), m02 = 2 * (x * z + w * y), m22 = 1 - 2 * (x * x + y * y);
 				float m10 = 2 * (x * y + w * z), m11 = 1 - 2 * (x * x + z * z);
-				float ex = (float)Math.Asin(Mathf.Clamp(-m12, -1, 1)) * Mathf.Rad2Deg;
+				float ex = Mathf.Atan2(-m12, Mathf.Sqrt(m10 * m10 + m11 * m11)) * Mathf.Rad2Deg;
 				float ey = Mathf.Atan2(m02, m22) * Mathf.Rad2Deg, ez = Mathf.Atan2(m10, m11) * Mathf.Rad2Deg;
 				return new Vector3(Mathf.Repeat(ex, 360), Mathf.Repeat(ey, 360), Mathf.Repeat(ez, 360));
 			}

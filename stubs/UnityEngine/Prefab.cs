@@ -88,11 +88,28 @@ namespace UnityEngine
 				((List<EventDelegate>)c.GetType().GetField(member).GetValue(c)).Add(new EventDelegate(target, parts[1]));
 				return;
 			}
-			FieldInfo f = c.GetType().GetField(member);
-			PropertyInfo p = f == null ? c.GetType().GetProperty(member) : null;
-			Type type = f != null ? f.FieldType : p.PropertyType;
-			object v = Convert(type, value, root);
-			if (f != null) f.SetValue(c, v); else p.SetValue(c, v);
+			Assign(c.GetType(), c, member, value, root);
+		}
+
+		/// <summary>A static field or property of the class, "Class.member" as the host's set names it.</summary>
+		public static void SetStatic(Type type, string member, string value)
+		{
+			Assign(type, null, member, value, null);
+		}
+
+		/// <summary>The value of a field or property; target null for a static one.</summary>
+		public static object Get(Type type, object target, string member)
+		{
+			FieldInfo f = type.GetField(member);
+			return f != null ? f.GetValue(target) : type.GetProperty(member).GetValue(target);
+		}
+
+		private static void Assign(Type type, object target, string member, string value, GameObject root)
+		{
+			FieldInfo f = type.GetField(member);
+			PropertyInfo p = f == null ? type.GetProperty(member) : null;
+			object v = Convert(f != null ? f.FieldType : p.PropertyType, value, root);
+			if (f != null) f.SetValue(target, v); else p.SetValue(target, v);
 		}
 
 		private static object Convert(Type type, string value, GameObject root)
@@ -102,6 +119,12 @@ namespace UnityEngine
 			if (type == typeof(float)) return float.Parse(value, CultureInfo.InvariantCulture);
 			if (type == typeof(bool)) return bool.Parse(value);
 			if (type.IsEnum) return Enum.Parse(type, value);
+			if (value == "None" && typeof(Object).IsAssignableFrom(type)) return null;
+			if (type == typeof(Vector3))
+			{
+				float[] n = value.Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+				return new Vector3(n[0], n[1], n[2]);
+			}
 			if (type == typeof(GameObject)) return Path(root, value);
 			if (typeof(Component).IsAssignableFrom(type)) return Path(root, value).GetComponent(type);
 			Object blank = (Object)Activator.CreateInstance(type);
