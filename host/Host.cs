@@ -62,18 +62,15 @@ public static class Host
 				for (int i = 1; i < Math.Round(Number(rest) * 30); i++) EngineLoop.Frame();
 				break;
 			case "set":
-				string[] member = words[words.Length - 2].Split('.');
-				if (words.Length == 3) { Inspector.SetStatic(TypeNamed(member[0]), member[1], words[2]); break; }
+				if (words.Length == 3) { Inspector.SetStatic(words[1], words[2]); break; }
 				GameObject target = Find(string.Join(" ", words.Skip(1).Take(words.Length - 3)));
 				if (target != null) Inspector.Set(target, words[words.Length - 2], words[words.Length - 1]);
 				break;
 			case "get":
-				member = words[words.Length - 1].Split('.');
-				if (words.Length == 2) { Console.WriteLine(rest + " = " + Text(Inspector.Get(TypeNamed(member[0]), null, member[1]))); break; }
+				if (words.Length == 2) { Console.WriteLine(rest + " = " + Inspector.GetStatic(words[1])); break; }
 				GameObject of = Find(string.Join(" ", words.Skip(1).Take(words.Length - 2)));
-				Component c = of == null ? null : of.GetComponent(TypeNamed(member[0]));
-				if (of != null && c == null) Console.WriteLine("no " + member[0] + " on " + of.name);
-				if (c != null) Console.WriteLine(rest + " = " + Text(Inspector.Get(c.GetType(), c, member[1])));
+				string text = of == null ? null : Inspector.Get(of, words[words.Length - 1]);
+				if (text != null) Console.WriteLine(rest + " = " + text);
 				break;
 			case "show":
 				foreach (GameObject root in EngineLoop.Roots()) Show(root.transform, "");
@@ -81,20 +78,6 @@ public static class Host
 			case "quit": Application.Quit(); break;
 			default: Console.WriteLine("unknown command: " + words[0]); break;
 		}
-	}
-
-	/// <summary>A class of the game, the engine or a plug-in, by its name.</summary>
-	private static Type TypeNamed(string name)
-	{
-		return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes()).First(t => t.Name == name);
-	}
-
-	/// <summary>A value as the inspector shows it: an object by its name, None for no object.</summary>
-	private static string Text(object value)
-	{
-		if (value == null || (value is UnityEngine.Object && (UnityEngine.Object)value == null)) return "None";
-		if (value is UnityEngine.Object) return ((UnityEngine.Object)value).name;
-		return Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
 
 	private static float Number(string text)

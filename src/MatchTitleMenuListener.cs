@@ -75,9 +75,9 @@ public class MatchTitleMenuListener : MonoBehaviour
 		// The opponent was drawn before the own team was chosen.
 		while(teamName.Equals(LevelSelectionManager.instance.selectedOponentCountry)) {
 			selectRandomnTeamForQuickMatch();
-			team2Name.text = LevelSelectionManager.instance.selectedOponentCountry;
-			team2Flag.spriteName = LevelSelectionManager.instance.selectedOponentCountry;
 		}
+		team2Name.text = LevelSelectionManager.instance.selectedOponentCountry;
+		team2Flag.spriteName = LevelSelectionManager.instance.selectedOponentCountry;
 	}
 
 	void OnDestroy() {

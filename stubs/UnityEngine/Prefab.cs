@@ -58,12 +58,14 @@ namespace UnityEngine
 			return go;
 		}
 
-		internal static Type FindType(string name)
+		/// <summary>A component class by its name, or with anyClass any class.</summary>
+		internal static Type FindType(string name, bool anyClass = false)
 		{
-			if (!types.ContainsKey(name))
-				types[name] = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
-					.First(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
-			return types[name];
+			string key = anyClass ? "class " + name : name;
+			if (!types.ContainsKey(key))
+				types[key] = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic).SelectMany(a => a.GetExportedTypes())
+					.First(t => t.Name == name && (anyClass || typeof(Component).IsAssignableFrom(t)));
+			return types[key];
 		}
 	}
 
@@ -74,9 +76,36 @@ namespace UnityEngine
 		public static void Set(GameObject go, string componentMember, string value)
 		{
 			string[] parts = componentMember.Split('.');
-			Component c = go.GetComponent(Prefab.FindType(parts[0]));
-			if (c == null) Console.WriteLine("no " + parts[0] + " on " + go.name);
-			else Set(c, parts[1], value, go.transform.root.gameObject);
+			Component c = Named(go, parts[0]);
+			if (c != null) Set(c, parts[1], value, go.transform.root.gameObject);
+		}
+
+		/// <summary>The value of "Component.member" as text, or null where the object has no such component.</summary>
+		public static string Get(GameObject go, string componentMember)
+		{
+			string[] parts = componentMember.Split('.');
+			Component c = Named(go, parts[0]);
+			return c == null ? null : Text(Value(c.GetType(), c, parts[1]));
+		}
+
+		/// <summary>"Class.member", a static field or property, as the host's set names it.</summary>
+		public static void SetStatic(string classMember, string value)
+		{
+			string[] parts = classMember.Split('.');
+			Assign(Prefab.FindType(parts[0], true), null, parts[1], value, null);
+		}
+
+		public static string GetStatic(string classMember)
+		{
+			string[] parts = classMember.Split('.');
+			return Text(Value(Prefab.FindType(parts[0], true), null, parts[1]));
+		}
+
+		private static Component Named(GameObject go, string componentName)
+		{
+			Component c = go.GetComponent(Prefab.FindType(componentName));
+			if (c == null) Console.WriteLine("no " + componentName + " on " + go.name);
+			return c;
 		}
 
 		public static void Set(Component c, string member, string value, GameObject root)
@@ -91,17 +120,19 @@ namespace UnityEngine
 			Assign(c.GetType(), c, member, value, root);
 		}
 
-		/// <summary>A static field or property of the class, "Class.member" as the host's set names it.</summary>
-		public static void SetStatic(Type type, string member, string value)
-		{
-			Assign(type, null, member, value, null);
-		}
-
 		/// <summary>The value of a field or property; target null for a static one.</summary>
-		public static object Get(Type type, object target, string member)
+		private static object Value(Type type, object target, string member)
 		{
 			FieldInfo f = type.GetField(member);
 			return f != null ? f.GetValue(target) : type.GetProperty(member).GetValue(target);
+		}
+
+		/// <summary>A value as the inspector shows it: an object by its name, None for no object.</summary>
+		private static string Text(object value)
+		{
+			if (value == null || (value is Object && (Object)value == null)) return "None";
+			if (value is Object) return ((Object)value).name;
+			return System.Convert.ToString(value, CultureInfo.InvariantCulture);
 		}
 
 		private static void Assign(Type type, object target, string member, string value, GameObject root)
