@@ -11,12 +11,12 @@ public class GooglePlayServicesManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Clears the in-progress flag on both success and failure, so a later Authorize call can
-		// try again.
+		// Records whether sign-in succeeded: the leaderboard and score calls go through only once
+		// signed in, and after a failure a later call tries again.
 		mAuthCallback = (bool success) => {
 			Debug.Log("In Auth callback, success = " + success);
 			
-			mSigningIn = false;
+			mSigningIn = success;
 			if (success) {
 			} else {
 				Debug.Log("Auth failed!!");
@@ -37,7 +37,7 @@ public class GooglePlayServicesManager : MonoBehaviour {
 
 	private void Authorize(bool silent)
 	{
-		// Prevents overlapping Authenticate calls while one is still pending.
+		// Signs in only while not signed in yet.
 		if(!mSigningIn){
 			Debug.Log("Starting sign-in...");
 			PlayGamesPlatform.Instance.Authenticate(mAuthCallback, silent);

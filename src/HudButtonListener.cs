@@ -59,8 +59,8 @@ public class HudButtonListener : MonoBehaviour {
 			ControllerScript.sprintEnabled = false;
 		}
 		
-		// Divides by a fixed 100, not sprintDuration. A counter of 50 shows 0.5.
-		sprintSlider.value = 1-(sprintCounter/100);
+		// A counter of half the sprintDuration shows 0.5.
+		sprintSlider.value = 1-(sprintCounter/sprintDuration);
 
     }
 	
@@ -148,7 +148,7 @@ public class HudButtonListener : MonoBehaviour {
 				
 				sprintButton.spriteName = "goldenButton";
 				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenButton";
-				sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "goldenButton";
+				sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "goldenButton";
 				
 				ControllerScript.playerGoldenShoeEnabled = true;
 			} else {
@@ -161,7 +161,7 @@ public class HudButtonListener : MonoBehaviour {
 			
 			sprintButton.spriteName = "normalButton";
 			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "normalButton";
-			sprintButton.gameObject.GetComponent<UIButton>().normalSprite = "normalButton";
+			sprintButton.gameObject.GetComponent<UIButton>().pressedSprite = "normalButton";
 			
 			ControllerScript.playerGoldenShoeEnabled = false;
 		}

@@ -73,7 +73,7 @@ public class Joystick_Script : MonoBehaviour
 
     //New array to hold location of all joysticks currently included in scene.
     private static List<Joystick_Script> joysticks;
-    //One time flag to initialize joysticks array.
+    //Flag to initialize joysticks array once a scene; OnDestroy clears it for the next scene's joysticks.
     private static bool enumeratedJoysticks = false;
 
     void Awake()
@@ -87,7 +87,7 @@ public class Joystick_Script : MonoBehaviour
             return;
         }
 
-        // Only the first joystick to wake runs the scan. FindGameObjectsWithTag also returns
+        // Only the first joystick to wake in a scene runs the scan. FindGameObjectsWithTag also returns
         // tagged joysticks that are not yet awake.
         if (!enumeratedJoysticks)
         {
@@ -144,6 +144,10 @@ public class Joystick_Script : MonoBehaviour
             guiBoundary.min.y = defaultRect.y - guiTouchOffset.y;
             guiBoundary.max.y = defaultRect.y + guiTouchOffset.y;
         }
+    }
+    void OnDestroy()
+    {
+        enumeratedJoysticks = false;
     }
     //New function implements official "disabled" state for a GameObject without modifying Active state to allow operation in the Editor.
     public void Enable() {

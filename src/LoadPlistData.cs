@@ -35,7 +35,7 @@ public class LoadPlistData : MonoBehaviour {
 			loadXML(string.Empty);
 	}
 	public void GetLevel(){
-		WWW www=new WWW(androidLinkXML);
+		WWW www=new WWW(Application.platform == RuntimePlatform.IPhonePlayer ? iosLinkXML : androidLinkXML);
 		StartCoroutine(WaitForRequest(www));
 		return;
 	}
@@ -74,12 +74,12 @@ public class LoadPlistData : MonoBehaviour {
 			// A null resolver stops the parser from fetching any DTD or external entity named by
 			// the file's DOCTYPE.
 			document.XmlResolver=null;
-			// When false, the text argument is ignored and the bundled file is used. LoadXml
-			// throws on malformed server text, and then the prefabs below are never created.
+			// When false, the text argument is ignored and the bundled file is used, as it is for
+			// server text that is not XML.
 			if(isServerFileAvailable)
-				document.LoadXml(text);
-			else
-				document.LoadXml(androidXmlDataFile.text);
+				try { document.LoadXml(text); } catch (System.Xml.XmlException) { isServerFileAvailable=false; }
+			if(!isServerFileAvailable)
+				document.LoadXml((Application.platform == RuntimePlatform.IPhonePlayer ? iosXmlDataFile : androidXmlDataFile).text);
 		
 			System.Xml.XmlNodeList list=document.GetElementsByTagName("dict");
 			for(int i=0;i<list.Count;i++){
@@ -138,8 +138,8 @@ public class LoadPlistData : MonoBehaviour {
 			AdConstants.fOnBecomeActiveBanner=priority[1].InnerText;
 			AdConstants.fOnBecomeActiveInterstital=priority[3].InnerText;
 			AdConstants.fOnBecomeActiveVideo=priority[5].InnerText;
-			// float.Parse uses the current culture and throws on empty text.
-			AdConstants.fOnBecomeActiveShowAfterCount=float.Parse(priority[7].InnerText);
+			// float.Parse throws on empty text.
+			AdConstants.fOnBecomeActiveShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		if(values[2].InnerText=="OnCharacterSelection"){
 
@@ -153,7 +153,7 @@ public class LoadPlistData : MonoBehaviour {
 			AdConstants.fOnGameoverBanner=priority[1].InnerText;
 			AdConstants.fOnGameoverInterstital=priority[3].InnerText;
 			AdConstants.fOnGameoverVideo=priority[5].InnerText;
-			AdConstants.fOnGameoverShowAfterCount=float.Parse(priority[7].InnerText);
+			AdConstants.fOnGameoverShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 
 		}	
 		if(values[8].InnerText=="OnHalfSummaryMenu"){
@@ -162,7 +162,7 @@ public class LoadPlistData : MonoBehaviour {
 			AdConstants.fOnHalfSummaryMenuBanner=priority[1].InnerText;
 			AdConstants.fOnHalfSummaryMenuInterstital=priority[3].InnerText;
 			AdConstants.fOnHalfSummaryMenuVideo=priority[5].InnerText;
-			AdConstants.fOnHalfSummaryMenuShowAfterCount=float.Parse(priority[7].InnerText);
+			AdConstants.fOnHalfSummaryMenuShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		if(values[10].InnerText=="OnMainMenu"){
 
@@ -170,7 +170,7 @@ public class LoadPlistData : MonoBehaviour {
 			AdConstants.fOnMainMenuBanner=priority[1].InnerText;
 			AdConstants.fOnMainMenuInterstital=priority[3].InnerText;
 			AdConstants.fOnMainMenuVideo=priority[5].InnerText;
-			AdConstants.fOnMainMenuShowAfterCount=float.Parse(priority[7].InnerText);
+			AdConstants.fOnMainMenuShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		if(values[12].InnerText=="OnPauseMenu"){
 
@@ -178,14 +178,14 @@ public class LoadPlistData : MonoBehaviour {
 			AdConstants.fOnPauseBanner=priority[1].InnerText;
 			AdConstants.fOnPauseInterstital=priority[3].InnerText;
 			AdConstants.fOnPauseVideo=priority[5].InnerText;
-			AdConstants.fOnPauseShowAfterCount=float.Parse(priority[7].InnerText);
+			AdConstants.fOnPauseShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 		}
 		if(values[14].InnerText=="OnPlaying"){
 			System.Xml.XmlNodeList priority=values[15].ChildNodes;
 			AdConstants.fOnPlayingBanner=priority[1].InnerText;
 			AdConstants.fOnPlayingInterstital=priority[3].InnerText;
 			AdConstants.fOnPlayingVideo=priority[5].InnerText;
-			AdConstants.fOnPlayingShowAfterCount=float.Parse(priority[7].InnerText);
+			AdConstants.fOnPlayingShowAfterCount=float.Parse(priority[7].InnerText, System.Globalization.CultureInfo.InvariantCulture);
 			Debug.Log(" on playing  "+AdConstants.fOnPlayingVideo);
 		}
 	}

@@ -79,8 +79,8 @@ public class MatchSummaryMenuListener : MonoBehaviour
 		{
 			base.gameObject.GetComponent<UISprite>().spriteName = "quitTournament";
 		}
-		// Freezes the game while the summary is shown. Scene loads below do not reset timeScale
-		// here; the match and the main menu's MenuManager do.
+		// Freezes the game while the summary is shown. OnClick lets time run again before it
+		// loads the next scene.
 		if (base.gameObject.name == "LostLogo")
 		{
 			Time.timeScale = 0f;
@@ -93,6 +93,7 @@ public class MatchSummaryMenuListener : MonoBehaviour
 
 	private void OnClick()
 	{
+		Time.timeScale = 1f;
 		if (base.gameObject.name.Equals("MainMenuButton"))
 		{
 			Application.LoadLevel("MainMenuScene");

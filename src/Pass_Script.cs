@@ -10,11 +10,11 @@ public class Pass_Script : MonoBehaviour
 		if (Input.touchCount > 0) {
 			for (int i = 0; i < Input.touchCount; i++) {
 				Touch touch = Input.touches [i];
-				// Every touch overwrites the flag, so the last touch processed this frame decides
-				// whether the pass counts.
+				// Only the first touch clears the flag, so a lift on the button counts whatever
+				// other fingers do this frame.
 				if (touch.phase == TouchPhase.Ended && GetComponent<GUITexture>().HitTest(touch.position)) {
 					sphere.GetComponent<Sphere>().pressiPhonePassButton=true;
-				}else{
+				}else if (i == 0){
 					sphere.GetComponent<Sphere>().pressiPhonePassButton=false;
 				}
 				

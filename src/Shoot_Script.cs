@@ -13,8 +13,8 @@ public class Shoot_Script : MonoBehaviour
 
 	private void Update()
 	{
-		// Each touch overwrites both flags, so the last touch in the array decides. With no
-		// touches the flags keep their previous values.
+		// Only the first touch clears the flags, so a touch on the button counts whatever other
+		// fingers do. With no touches the flags keep their previous values.
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch iPhoneTouch = Input.touches[i];
@@ -22,7 +22,7 @@ public class Shoot_Script : MonoBehaviour
 			{
 				this.sphere.GetComponent<Sphere>().pressiPhoneShootButton = true;
 			}
-			else
+			else if (i == 0)
 			{
 				this.sphere.GetComponent<Sphere>().pressiPhoneShootButton = false;
 			}
@@ -30,7 +30,7 @@ public class Shoot_Script : MonoBehaviour
 			{
 				this.sphere.GetComponent<Sphere>().pressiPhoneShootButtonEnded = true;
 			}
-			else
+			else if (i == 0)
 			{
 				this.sphere.GetComponent<Sphere>().pressiPhoneShootButtonEnded = false;
 			}

@@ -13,7 +13,7 @@ public class Sprint_Script : MonoBehaviour
 	private void Update()
 	{
 		// Only a Stationary touch counts, so a finger that slides on the button releases sprint.
-		// The last touch processed decides.
+		// Only the first touch clears the flag, so other fingers on the screen do not release it.
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch iPhoneTouch = Input.touches[i];
@@ -22,7 +22,7 @@ public class Sprint_Script : MonoBehaviour
 				ControllerScript.sprintEnabled = true;
 				Debug.Log("Sprint Pressed");
 			}
-			else
+			else if (i == 0)
 			{
 				ControllerScript.sprintEnabled = false;
 				Debug.Log("Sprint Released");

@@ -65,6 +65,15 @@ public class BootTests : GameTest
 		Do("wait 2");
 		Assert.Equal("2", AdConstants.fOnMainMenuInterstital);
 		silent.Stop();
+
+		string errorPage = Path.GetTempFileName();
+		File.WriteAllText(errorPage, "<html>error");
+		AdConstants.fOnMainMenuInterstital = string.Empty;
+		EngineLoop.Reset();
+		Boot("ENG", errorPage);
+		Do("wait 2");
+		Assert.Equal("2", AdConstants.fOnMainMenuInterstital);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("UI"));
 	}
 
 	[Fact]

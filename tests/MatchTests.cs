@@ -123,6 +123,13 @@ public class MatchTests : GameTest
 		Assert.False(Ball.pressiPhoneShootButton);
 		Do("touch 1050 250 Stationary");
 		Assert.True(ControllerScript.sprintEnabled);
+
+		// One frame with a finger on each button and then one elsewhere.
+		Input.AddTouch(new Touch { position = new Vector2(1050, 250), phase = TouchPhase.Stationary });
+		Input.AddTouch(new Touch { position = new Vector2(1150, 150), phase = TouchPhase.Stationary, fingerId = 1 });
+		Input.AddTouch(new Touch { position = new Vector2(1050, 150), phase = TouchPhase.Ended, fingerId = 2 });
+		Do("touch 600 400 Stationary 3");
+		Assert.True(ControllerScript.sprintEnabled && Ball.pressiPhoneShootButton && Ball.pressiPhonePassButton);
 	}
 
 	[Fact]

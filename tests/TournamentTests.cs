@@ -59,6 +59,7 @@ public class TournamentTests : GameTest
 		Assert.Equal("quitTournament", Sprite("MainMenuButtonLabel"));
 		Assert.False(Shown("MatchDraw"));
 		Assert.Contains("[scene] TeamSelectionScene", Do("click RematchButton"));
+		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, TorunametManagerScript.instance.tournamentProgressStatus);
 
 		TorunametManagerScript.instance.tournamentProgressStatus = 3;
