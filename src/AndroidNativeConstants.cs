@@ -95,8 +95,8 @@ public class AndroidNativeConstants : MonoBehaviour {
 		// Flag 0 asks for basic package info only.
 		AndroidJavaObject appList = packageManager.Call<AndroidJavaObject>("getInstalledPackages", new object[] { 0 });
 		
-		int num = appList.Call<int>("size");
-		for (int i = 0; i < num; i++) 
+		int appCount = appList.Call<int>("size");
+		for (int i = 0; i < appCount; i++) 
 		{
 			AndroidJavaObject app = appList.Call<AndroidJavaObject>("get", new object[] {i});
 			string packageNew = app.Get<string>("packageName");

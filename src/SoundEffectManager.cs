@@ -47,8 +47,8 @@ public class SoundEffectManager : MonoBehaviour
 		{
 			// The int overload excludes the maximum, so every clip can be picked. An empty array
 			// makes the index throw.
-			int num = UnityEngine.Random.Range(0, (int)this.goalSoundClip.Length);
-			base.GetComponent<AudioSource>().PlayOneShot(this.goalSoundClip[num]);
+			int clipIndex = UnityEngine.Random.Range(0, this.goalSoundClip.Length);
+			base.GetComponent<AudioSource>().PlayOneShot(this.goalSoundClip[clipIndex]);
 		}
 	}
 
