@@ -68,18 +68,18 @@ public class HudButtonListener : MonoBehaviour {
         // Acts only while time is running.
         if (Time.timeScale > 0) {
             /***AddAdds****/
-            GameObject obj = GameObject.FindGameObjectWithTag("Radar");
-            if (obj != null)
+            GameObject radar = GameObject.FindGameObjectWithTag("Radar");
+            if (radar != null)
             {
                 Debug.Log(" enter in radar menu");
-                obj.SetActive(false);
+                radar.SetActive(false);
             }
 
             GameObject uiObj = GameObject.FindGameObjectWithTag("UI");
             if (uiObj != null)
             {
                 // currentState is set before ChangeState is called on the same object.
-                global::AdConstants.currentState = AdConstants.States.OnPause;
+                AdConstants.currentState = AdConstants.States.OnPause;
                 GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
             }
             /***AddAdds****/

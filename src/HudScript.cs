@@ -41,17 +41,17 @@ public class HudScript : MonoBehaviour {
 		{
 			/***AddAdds****/
 			Debug.Log(" enter in pasue menu");
-			GameObject obj = GameObject.FindGameObjectWithTag("Radar");
-            if (obj != null)
+			GameObject radar = GameObject.FindGameObjectWithTag("Radar");
+            if (radar != null)
             {
                 Debug.Log(" enter in radar menu");
-                obj.SetActive(false);
+                radar.SetActive(false);
             }
 
             GameObject uiObj = GameObject.FindGameObjectWithTag("UI");
             if (uiObj != null)
             {
-                global::AdConstants.currentState = AdConstants.States.OnPause;
+                AdConstants.currentState = AdConstants.States.OnPause;
                 GameObject.FindGameObjectWithTag("UI").GetComponent<AdManager>().ChangeState();
             }
             /***AddAdds****/

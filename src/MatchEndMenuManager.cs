@@ -40,15 +40,15 @@ public class MatchEndMenuManager : MonoBehaviour
 			this.restartButtonLabel.text = "NEXT MATCH";
 			// The goal margin is only meaningful here because the player won. Example: 5-1 gives
 			// 4.
-			int num = Camera.main.GetComponent<InGameState_Script>().score_local - Camera.main.GetComponent<InGameState_Script>().score_visiting;
-			this.matchSummaryTitle.text = string.Concat("You won the Match by ", num, " Goals");
+			int goalMargin = Camera.main.GetComponent<InGameState_Script>().score_local - Camera.main.GetComponent<InGameState_Script>().score_visiting;
+			this.matchSummaryTitle.text = string.Concat("You won the Match by ", goalMargin, " Goals");
 			// The title keeps the real margin, but the star sprite caps at 3: a margin of 4 shows
 			// "3_star".
-			if (num > 3)
+			if (goalMargin > 3)
 			{
-				num = 3;
+				goalMargin = 3;
 			}
-			this.starsSprite.spriteName = string.Concat(string.Empty, num, "_star");
+			this.starsSprite.spriteName = string.Concat(goalMargin, "_star");
 		}
 		// Quick matches have no progression, so the win flag is cleared and restart becomes a
 		// plain rematch.
@@ -64,7 +64,7 @@ public class MatchEndMenuManager : MonoBehaviour
 		this.team2Label.text = LevelSelectionManager.instance.selectedOponentCountry;
 		this.team1Sprite.spriteName = LevelSelectionManager.instance.selectedOwnCountry;
 		this.team2Sprite.spriteName = LevelSelectionManager.instance.selectedOponentCountry;
-		this.goalsLabel.text = string.Concat(new object[] { Camera.main.GetComponent<InGameState_Script>().score_local, " - ", Camera.main.GetComponent<InGameState_Script>().score_visiting });
+		this.goalsLabel.text = string.Concat(Camera.main.GetComponent<InGameState_Script>().score_local, " - ", Camera.main.GetComponent<InGameState_Script>().score_visiting);
 		// Runs last so the dialog appears over the fully populated screen.
 		this.dispayStoreItemDialog();
 	}
@@ -78,15 +78,13 @@ public class MatchEndMenuManager : MonoBehaviour
 		}
 		else
 		{
-			int num = LevelSelectionManager.instance.highestUnlockedMap();
-			int num1 = LevelSelectionManager.instance.highestUnlockedCountryForMap(num);
-			int num2 = LevelSelectionManager.instance.selectedMapNumber;
-			int num3 = LevelSelectionManager.instance.selectedCountryNumber;
+			int selectedMap = LevelSelectionManager.instance.selectedMapNumber;
+			int selectedCountry = LevelSelectionManager.instance.selectedCountryNumber;
 			// Index of the last team on the selected map. Example: 4 teams gives 3.
-			int length = LevelSelectionManager.instance.teamsForContinent(num2).Length - 1;
+			int length = LevelSelectionManager.instance.teamsForContinent(selectedMap).Length - 1;
 			// If teams remain on this map, the main menu opens on country selection; after the
 			// last one it opens on map selection.
-			if (num3 < length)
+			if (selectedCountry < length)
 			{
 				MenuManager.state = MenuManager.MenuState.COUNTRY_MENU;
 			}
@@ -104,11 +102,11 @@ public class MatchEndMenuManager : MonoBehaviour
 
 	public void moreGamesButtonClicked()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-		if (gameObject != null)
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMoreGames;
-			gameObject.GetComponent<AdManager>().ChangeState();
+			ui.GetComponent<AdManager>().ChangeState();
 		}
 	}
 

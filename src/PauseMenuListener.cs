@@ -27,11 +27,11 @@ public class PauseMenuListener : MonoBehaviour
 
 	public void moreGamesButtonClicked()
 	{
-		GameObject gameObject = GameObject.FindGameObjectWithTag("UI");
-		if (gameObject != null)
+		GameObject ui = GameObject.FindGameObjectWithTag("UI");
+		if (ui != null)
 		{
 			AdConstants.currentState = AdConstants.States.OnMoreGames;
-			gameObject.GetComponent<AdManager>().ChangeState();
+			ui.GetComponent<AdManager>().ChangeState();
 		}
 	}
 
@@ -46,10 +46,10 @@ public class PauseMenuListener : MonoBehaviour
 
 	public void resumeButtonClicked()
 	{
-		GameObject gameObject = Camera.main.GetComponent<InGameState_Script>().radar;
-		if (gameObject != null)
+		GameObject radar = Camera.main.GetComponent<InGameState_Script>().radar;
+		if (radar != null)
 		{
-			gameObject.SetActive(ControllerScript.isRadarOn());
+			radar.SetActive(ControllerScript.isRadarOn());
 		}
 		Time.timeScale = 1f;
 		// Destroys the whole pause prefab, not only the button.
@@ -72,6 +72,6 @@ public class PauseMenuListener : MonoBehaviour
 		this.team2Label.text = ControllerScript.team2;
 		this.team1Sprite.spriteName = ControllerScript.team1;
 		this.team2Sprite.spriteName = ControllerScript.team2;
-		this.goalsLabel.text = string.Concat(new object[] { Camera.main.GetComponent<InGameState_Script>().score_local, " - ", Camera.main.GetComponent<InGameState_Script>().score_visiting });
+		this.goalsLabel.text = string.Concat(Camera.main.GetComponent<InGameState_Script>().score_local, " - ", Camera.main.GetComponent<InGameState_Script>().score_visiting);
 	}
 }
